@@ -1,0 +1,49 @@
+// Stand-in for iTween: only ShakePosition, Hash and LoopType, the parts the game calls. A shake moves
+// the object about its start position by up to the given amounts (world units) for "time" seconds
+// (1 s when not given), then puts it back; with a "looptype" it goes on until the next shake on
+// that object.
+using System.Collections;
+using UnityEngine;
+
+public class iTween : MonoBehaviour
+{
+	public enum LoopType { none, loop, pingPong }
+
+	Vector3 amount;
+	Vector3 start;
+	float time = 1f;
+	float elapsed;
+	bool loop;
+
+	public static Hashtable Hash(params object[] args)
+	{
+		var h = new Hashtable();
+		for (int i = 0; i + 1 < args.Length; i += 2) h[args[i]] = args[i + 1];
+		return h;
+	}
+
+	public static void ShakePosition(GameObject target, Hashtable args)
+	{
+		foreach (var old in target.GetComponents<iTween>()) { old.Stop(); Destroy(old); }
+		var shake = target.AddComponent<iTween>();
+		shake.amount = new Vector3(Get(args, "x"), Get(args, "y"), Get(args, "z"));
+		if (args.ContainsKey("time")) shake.time = System.Convert.ToSingle(args["time"]);
+		shake.loop = args.ContainsKey("looptype") && (LoopType)args["looptype"] != LoopType.none;
+		shake.start = target.transform.position;
+	}
+
+	static float Get(Hashtable args, string key) { return args.ContainsKey(key) ? System.Convert.ToSingle(args[key]) : 0f; }
+
+	void Update()
+	{
+		elapsed += Time.deltaTime;
+		if (elapsed >= time && !loop) { Stop(); Destroy(this); return; }
+		transform.position = start + new Vector3(Random.Range(-amount.x, amount.x), Random.Range(-amount.y, amount.y), Random.Range(-amount.z, amount.z));
+	}
+
+	void Stop()
+	{
+		if (enabled) transform.position = start;
+		enabled = false;
+	}
+}
