@@ -23,7 +23,10 @@ public static class Program
 		if (!Scenes.Load(scene)) { Console.Error.WriteLine("no scene named " + scene); return 1; }
 		string line;
 		while ((line = Console.ReadLine()) != null)
-			if (!Command(line)) break;
+		{
+			try { if (!Command(line)) break; }
+			catch (Exception e) { Console.WriteLine("bad command: " + line + " (" + e.Message + ")"); }
+		}
 		return 0;
 	}
 
@@ -73,8 +76,8 @@ public static class Program
 		return false;
 	}
 
-	/// <summary>A tap: the empty GameButtonManager fields are filled as the scene file would, then
-	/// OnClick goes to the object.</summary>
+	/// <summary>A tap: the empty GameButtonManager fields are filled as the scene file would (a word
+	/// after FUNCTION that is not a number is the STRING), then OnClick goes to the object.</summary>
 	static void Click(string[] a)
 	{
 		if (!Touchable(a[1])) return;
@@ -85,8 +88,8 @@ public static class Program
 			var rest = a.Skip(2).ToList();
 			if (rest.Remove("arr") && !gbm.arrFlg) gbm.arrFlg = true;
 			if (rest.Count > 0 && gbm.functionName == "") gbm.functionName = rest[0];
-			if (rest.Count > 1 && gbm.intArgument == 0) gbm.intArgument = int.Parse(rest[1]);
-			if (rest.Count > 2 && gbm.strArgument == "") gbm.strArgument = rest[2];
+			if (rest.Count > 1 && int.TryParse(rest[1], out var i)) { if (gbm.intArgument == 0) gbm.intArgument = i; rest.RemoveAt(1); }
+			if (rest.Count > 1 && gbm.strArgument == "") gbm.strArgument = rest[1];
 		}
 		g.SendMessage("OnClick");
 	}

@@ -57,6 +57,8 @@ public static class Scenes
 				for (int i = 1; i <= 10; i++)
 				{
 					var button = Placeholder(i.ToString(), panel.transform.FindChild("Stages"));
+					button.AddComponent<UISprite>().spriteName = "button_stageback_lock";
+					button.AddComponent<BoxCollider>().enabled = false;
 					button.AddComponent<BtnActController>().goMainPanel = panel;
 					button.AddComponent<BtnRoomMoveController>().stageNum = i;
 				}

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Tap-through intro of five illustrations. The fifth tap loads MainScene1.
+/// Tap-through intro of five illustrations. The fifth tap loads Stage1.
 /// </summary>
 public class OpenningMng : MonoBehaviour
 {
@@ -104,7 +104,7 @@ public class OpenningMng : MonoBehaviour
 			StartCoroutine(WaitForScene());
 			break;
 		case 5:
-			Application.LoadLevel("MainScene1");
+			Application.LoadLevel("Stage1");
 			break;
 		}
 	}

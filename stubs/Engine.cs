@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameStep = 1f / 30f;
+		public const float FrameStep = 1f / 60f;
 		public static int ScreenWidth = 640, ScreenHeight = 960;
 		/// <summary>The PlayerPrefs file; null keeps them in memory only.</summary>
 		public static string PrefsFile;

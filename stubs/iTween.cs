@@ -9,6 +9,7 @@ public class iTween : MonoBehaviour
 {
 	public enum LoopType { none, loop, pingPong }
 
+	static readonly System.Random shaker = new System.Random(0);
 	Vector3 amount;
 	Vector3 start;
 	float time = 1f;
@@ -38,8 +39,11 @@ public class iTween : MonoBehaviour
 	{
 		elapsed += Time.deltaTime;
 		if (elapsed >= time && !loop) { Stop(); Destroy(this); return; }
-		transform.position = start + new Vector3(Random.Range(-amount.x, amount.x), Random.Range(-amount.y, amount.y), Random.Range(-amount.z, amount.z));
+		transform.position = start + new Vector3(Offset(amount.x), Offset(amount.y), Offset(amount.z));
 	}
+
+	/// <summary>Its own generator, so a shake draws nothing from the game's Random.</summary>
+	static float Offset(float a) { return (float)(shaker.NextDouble() * 2 - 1) * a; }
 
 	void Stop()
 	{
