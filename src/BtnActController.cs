@@ -31,8 +31,8 @@ public class BtnActController : MonoBehaviour
 		
 		if(stageNum<=(GameinfoScript.getClearStage()+1)){ 
 			GameinfoScript.challengeStageNum=stageNum;
-			// Scene names are zero-padded to three digits: stage 3 loads Room003.
-			Application.LoadLevel("Room" + stageNum.ToString("000")); 
+			// Scene names are Stage plus the number: stage 3 loads Stage3.
+			Application.LoadLevel("Stage" + stageNum); 
 			}else{
 	Application.LoadLevel("TopScene");
 
@@ -42,7 +42,7 @@ public class BtnActController : MonoBehaviour
 	
 	public void roomSelectMove()
 	{
-		Application.LoadLevel("RoomSelectScene");
+		Application.LoadLevel("StageSelectScene");
 
 	}
 	
@@ -59,18 +59,18 @@ public class BtnActController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Reloads the stage last stored by gameSceneMove, with the same Room000 naming.
+	/// Reloads the stage last stored by gameSceneMove, with the same Stage naming.
 	/// </summary>
 	public void nextStageMove(){
 		int stageNo=GameinfoScript.challengeStageNum;
-		Application.LoadLevel("Room" + stageNo.ToString("000")); 
+		Application.LoadLevel("Stage" + stageNo); 
 		
 	}
 	
 	//ギャラリーへ
 	public void gallerySceneMove()
 	{
-		Application.LoadLevel("galleryScene");
+		Application.LoadLevel("GalleryScene");
 	}
 	
 	public void moreAppMove()
@@ -145,7 +145,7 @@ public class BtnActController : MonoBehaviour
      * 全データ破棄
      */
     public void deletePlefs(){
-        // Wipes every saved key, clearStage included, so stage unlocking starts over.
+        // Wipes every saved key, MaxClrStageNo included, so stage unlocking starts over.
         UnityEngine.PlayerPrefs.DeleteAll();
 		gameObject.GetComponent<TweenRotation>().enabled=true;
 		Debug.Log("All Data Delete!!!!!!");

@@ -82,13 +82,13 @@ public class GameinfoScript : MonoBehaviour {
 	
 	public static void setClearStage(int stageNum){
 
-		PlayerPrefs.SetInt( "clearStage", stageNum );
+		PlayerPrefs.SetInt( "MaxClrStageNo", stageNum );
 	}
 	
 	public static int getClearStage(){
 	
 		// Returns 0 when no stage has been cleared, so only stage 1 is open.
-		return PlayerPrefs.GetInt( "clearStage" );
+		return PlayerPrefs.GetInt( "MaxClrStageNo" );
 	}
 
 	/// <summary>
