@@ -66,12 +66,12 @@ namespace UnityEngine
 			foreach (var r in roots.ToList()) AwakeTree(r);
 		}
 
-		/// <summary>A new root object of the loaded scene.</summary>
+		/// <summary>A new object of the loaded scene, as a scene file holds it: at its parent's origin.</summary>
 		public static GameObject Create(string name, Transform parent = null)
 		{
 			var g = new GameObject(name) { inScene = true };
 			if (parent == null) roots.Add(g);
-			else g.transform.parent = parent;
+			else { g.transform.parent = parent; g.transform.localPosition = Vector3.zero; g.transform.localRotation = Quaternion.identity; g.transform.localScale = Vector3.one; }
 			return g;
 		}
 

@@ -37,6 +37,9 @@ public abstract class Play : IDisposable
 		return output.ToString().Substring(from);
 	}
 
+	/// <summary>All that was printed so far.</summary>
+	protected string Printed { get { return output.ToString(); } }
+
 	protected static GameObject At(string path) { return Scenes.Root.transform.FindChild(path).gameObject; }
 
 	public void Dispose()
