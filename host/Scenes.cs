@@ -121,6 +121,9 @@ public static class Scenes
 			bubble.SetActive(false);
 			Root.AddComponent<CommentManager>().goStage2_fukidashi1 = bubble;
 		}
+		if (no == 4)
+			// the sister in the shrine zoom is hidden until the rope's fifth tap shows her (WaitForSister)
+			panel.transform.FindChild("Zoom/ZmStg00Haiden/Sister").gameObject.SetActive(false);
 		if (no == 5)
 		{
 			var area = panel.transform.FindChild("View4/Panel");
