@@ -926,6 +926,7 @@ public class View7 : ViewObj7 {
 		uisText.spriteName = "stage07_serif06";
 		gbmTextBase.functionName="longComment";
 		gbmTextBase.strArgument="stage07_serif07";
+		gbmTextBase.intArgument=0;
 		gbmTextBase.arrFlg=false;
 		goFooterBtnLeft.SetActive (false);
 		goFooterBtnRight.SetActive (false);
