@@ -13,9 +13,10 @@ public class Stage1Tests : Play
 	static readonly string[] Helper = {
 		"click " + Right + " footerViewChangeClick", "wait 0.5", "click " + Right, "wait 0.5", "click " + Right, "wait 0.5",
 		"click " + Text, "wait 1", "click " + Text, "click " + Text, "click " + Text, "wait 0.5" };
-	// views 5 and 6, the first ghost: text tap, the bell, the ghost, the helper's line
+	// a comment on view 5, view 6 and the first ghost: text tap, the bell, the ghost, the helper's line
 	static readonly string[] Ghost = {
-		"click " + Right, "wait 0.5", "click " + Right, "wait 0.5",
+		"click " + Right, "wait 0.5", "click Panel/View5/Chinowa comment 0 ChinowaComment arr", "wait 0.5", "click " + Text,
+		"wait 0.5", "click " + Right, "wait 0.5",
 		"click " + Text, "wait 0.5", "click " + Suzu, "wait 0.5", "click Panel/Ghost(Clone)", "wait 3", "click " + Text, "wait 0.5" };
 	// the omikuji on view 5: picked up, chosen from the header, drawn, and the close-up closed
 	static readonly string[] Omikuji = {
@@ -44,6 +45,8 @@ public class Stage1Tests : Play
 	public void WalkthroughClearsTheStage()
 	{
 		var output = Open("Stage1", Join(CloseHelp, Helper, Ghost, Omikuji, Ema, Finish));
+		Assert.DoesNotContain("not touchable", output);
+		Assert.DoesNotContain("no receiver", output);
 		Assert.Contains("scene: ClearScene", output);
 		Assert.Contains("NowStageNo = 1", output);
 		Assert.Contains("MaxClrStageNo = 1", output);
