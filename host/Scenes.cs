@@ -158,6 +158,9 @@ public static class Scenes
 				piece.AddComponent<UIDragObject>();
 				Wire(piece.AddComponent<PieceControl>()).goUIRoot = Root;
 			}
+			// the stones set in the basin are hidden until hahenSet shows them
+			pieces.parent.FindChild("Pzl05").gameObject.SetActive(false);
+			pieces.parent.FindChild("Pzl10").gameObject.SetActive(false);
 		}
 	}
 
