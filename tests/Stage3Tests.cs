@@ -34,7 +34,7 @@ public class Stage3Tests : Play
 	[Fact]
 	public void Walkthrough()
 	{
-		Engine.Seed(5);
+		Engine.Seed(7);
 		var output = Open("Stage3", "wait 0.1");
 		Assert.Equal("title3", Sprite("Panel/Intro(Clone)/StageName"));
 		Assert.NotNull(At("Panel/Fog4(Clone)").GetComponent<FogManager>());
@@ -66,7 +66,7 @@ public class Stage3Tests : Play
 	[Fact]
 	public void KeyOpensOnlyForTheTurnedDaikichi()
 	{
-		Engine.Seed(3);
+		Engine.Seed(19);
 		Open("Stage3", "wait 7", Right, "wait 1", Right, "wait 1", Right, "wait 1");
 		Run(TakeOmikuji);
 		Run(Close, "wait 1", Right, "wait 1", Haiden,
@@ -92,7 +92,7 @@ public class Stage3Tests : Play
 	[Fact]
 	public void UnluckyDrawsAndAnUnfinishedTurnStartOver()
 	{
-		Engine.Seed(8);
+		Engine.Seed(13);
 		Open("Stage3", "wait 7", Right, "wait 1", Right, "wait 1", Right, "wait 1");
 		Run(TakeOmikuji);
 		Run(Close, "wait 1", OmikujiIcon, OmikujiIcon, "wait 1", Box, "wait 2");
