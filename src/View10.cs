@@ -1117,6 +1117,8 @@ public class View10 : ViewObj10 {
 			instantZmItemStateChange(goZmItemEma);
 			goZmItemEma.GetComponent<BoxCollider>().enabled = true;
 			bcTextBase.enabled = false;
+			gbmTextBase.intArgument = 0;
+			gbmTextBase.arrFlg = false;
 			faceChange(1, 0, "Suzu");
 			uisTextDefo.spriteName = "def_serif13";
 			bcFooterSuzu.enabled = false;
