@@ -154,6 +154,8 @@ public static class Scenes
 				Wire(piece.AddComponent<PieceControl>()).goUIRoot = Root;
 			}
 		}
+		if (no == 10)
+			panel.AddComponent<AudioSource>();
 	}
 
 	/// <summary>A scene object standing for the unwritten scene file's: components it lacks are added
