@@ -162,6 +162,8 @@ public static class Scenes
 			pieces.parent.FindChild("Pzl05").gameObject.SetActive(false);
 			pieces.parent.FindChild("Pzl10").gameObject.SetActive(false);
 		}
+		if (no == 10)
+			panel.AddComponent<AudioSource>();
 	}
 
 	/// <summary>A scene object standing for the unwritten scene file's: components it lacks are added
