@@ -68,7 +68,7 @@ public class Stage2Tests : Play
 	}
 
 	[Fact]
-	public void ViewSevenJoinsTheRingOnlyAfterAsasTalk()
+	public void ViewSevenIsOutOfTheRingUntilAsasTalkLeadsThere()
 	{
 		// before: left of view 1 is view 6, right of view 6 is view 1
 		Open("Stage2", "wait 7", Left + " footerViewChangeClick");
