@@ -138,7 +138,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
 		{
-			var g = new GameObject(src.name) { tag = src.tag, layer = src.layer, placeholder = src.placeholder, activeSelfValue = src.activeSelfValue };
+			var g = new GameObject(src.name) { tag = src.tag, placeholder = src.placeholder, activeSelfValue = src.activeSelfValue };
 			map[src] = g;
 			map[src.transform] = g.transform;
 			g.transform.localPosition = src.transform.localPosition;

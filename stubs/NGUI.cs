@@ -13,7 +13,6 @@ public class UIWidget : MonoBehaviour
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
-	public UIAtlas atlas;
 }
 
 public class UIAtlas : MonoBehaviour
@@ -52,15 +51,11 @@ public class UISpriteAnimation : MonoBehaviour
 }
 
 /// <summary>Marks an object the player can drag; the host's `move` does the dragging.</summary>
-public class UIDragObject : MonoBehaviour
-{
-	public Transform target;
-}
+public class UIDragObject : MonoBehaviour { }
 
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public float delay;
 	float factor;
 
 	void Update()

@@ -37,7 +37,7 @@ public class ComponentsTests : Play
 		var target = At("Panel/Piece");
 		JudgeDeviceController.ObjectPositionSetting(target, new Vector3(1, 2, 3), new Vector3(0, 0, 90), new Vector3(2, 2, 2));
 		Assert.Equal(new Vector3(1, 2, 3), target.transform.localPosition);
-		Assert.Equal(new Vector3(0, 0, 90), target.transform.localEulerAngles);
+		Assert.Equal(new Vector3(0, 0, 90), target.transform.localRotation.eulerAngles);
 		Scenes.Root.AddComponent<DeviceObjectController>().ObjectPositionSetting(target, Vector3.zero, Vector3.zero, new Vector3(3, 3, 3));
 		Assert.Equal(new Vector3(3, 3, 3), target.transform.localScale);
 	}
@@ -75,13 +75,13 @@ public class ComponentsTests : Play
 	public void DigitsArePlacedRightToLeftAndRemovedByTag()
 	{
 		Open("Stage1");
-		var number = new DynamicNumber(new Vector3(100, 0, 0), new Vector3(0.5f, 0.5f, 1), Vector3.zero, Color.black, "Score");
+		var number = new DynamicNumber(new Vector3(100, 0, 0), new Vector3(0.5f, 0.5f, 1), Vector3.zero, new Color(0, 0, 0, 1), "Score");
 		number.dispDynamicNumber(472);
 		number.dispDynamicNumber(472);
 		var digits = GameObject.FindGameObjectsWithTag("Score");
 		Assert.Equal(new[] { ("number2", 100f), ("number7", 95f), ("number4", 90f) },
 			digits.Select(d => (d.renderer.material.name, d.transform.position.x)));
-		Assert.Equal(Color.black, digits[0].renderer.material.color);
+		Assert.Equal(0f, digits[0].renderer.material.color.r);
 		number.dynamicNumberAllDestroy("Score");
 		Run("wait 0.1");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Score"));

@@ -55,7 +55,7 @@ public class GameManagerTests : Play
 		// left alone the bar empties (about 12 s), all the attack made goes, and the GameOver panel comes
 		Encounter();
 		Run("wait 12");
-		var over = At("Panel/GameOver(Clone)");
+		Assert.NotNull(GameObject.Find("GameOver(Clone)"));
 		Assert.Null(GameObject.Find("ZmGhostBase(Clone)"));
 		Assert.Null(GameObject.Find("ProgressBar"));
 		Assert.False(On("Panel/Header"));
@@ -64,8 +64,9 @@ public class GameManagerTests : Play
 		Assert.True(Count("Panel/Blood") > 0);
 		Run("wait 4.2");
 		Assert.Equal(0, Count("Panel/Blood"));
-		Assert.NotNull(over.transform.Find("Text"));
-		Assert.NotNull(over.transform.Find("Button"));
+		var shown = Run("tree Panel/GameOver(Clone)");
+		Assert.Contains("  Text", shown);
+		Assert.Contains("  Button", shown);
 		Assert.Contains("scene: TopScene", Run("click Panel/GameOver(Clone)/Button goTopScene", "wait 0.1"));
 	}
 
