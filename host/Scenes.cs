@@ -106,9 +106,9 @@ public static class Scenes
 		target.m_targetPanel = panel;
 		target.m_targetPrefab = (GameObject)Resources.Load("Prefabs/Mato");
 
-		if (no == 1)
+		if (no == 1) Root.AddComponent<JsonOnLoad>();
+		if (no <= 2)
 		{
-			Root.AddComponent<JsonOnLoad>();
 			var comments = Root.AddComponent<CommentManager>();
 			foreach (var f in typeof(CommentManager).GetFields().Where(f => f.FieldType == typeof(GameObject)))
 			{
@@ -116,12 +116,6 @@ public static class Scenes
 				bubble.SetActive(false);
 				f.SetValue(comments, bubble);
 			}
-		}
-		if (no == 2)
-		{
-			var bubble = panel.transform.FindChild("Comment/Stage2_fukidashi1").gameObject;
-			bubble.SetActive(false);
-			Root.AddComponent<CommentManager>().goStage2_fukidashi1 = bubble;
 		}
 		if (no == 4)
 			// the sister in the shrine zoom is hidden until the rope's fifth tap shows her (WaitForSister)
