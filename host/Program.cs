@@ -39,19 +39,22 @@ public static class Program
 		{
 			case "wait": Engine.Run(Float(a[1])); break;
 			case "click": Click(a); break;
-			case "send": Send(Find(a[1]), a[2], a.Length > 3 ? a[3] : null); break;
+			case "send": var g = Find(a[1]); if (g != null) Send(g, a[2], a.Length > 3 ? a[3] : null); break;
 			case "press": if (Touchable(a[1])) Find(a[1]).SendMessage("OnPress", a[2] == "down"); break;
 			case "move":
 				if (!Touchable(a[1])) break;
 				var t = Find(a[1]).transform;
 				t.localPosition = new Vector3(Float(a[2]), Float(a[3]), t.localPosition.z);
 				break;
-			case "trigger": Find(a[1]).SendMessage("OnTriggerEnter", Find(a[2]).GetComponent<Collider>()); break;
+			case "trigger":
+				var other = Find(a[2]);
+				if (other != null && (g = Find(a[1])) != null) g.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+				break;
 			case "tap": Engine.Tap(Float(a[1]), Float(a[2])); Engine.Frame(); break;
 			case "key": Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), a[1])); Engine.Frame(); break;
 			case "pause": Broadcast("OnApplicationPause", true); break;
 			case "quit": Broadcast("OnApplicationQuit", null); return false;
-			case "tree": Tree(a.Length > 1 ? Find(a[1]).transform : Scenes.Root.transform, ""); break;
+			case "tree": if ((g = a.Length > 1 ? Find(a[1]) : Scenes.Root) != null) Tree(g.transform, ""); break;
 			case "prefs": foreach (var kv in PlayerPrefs.All) Engine.Print(kv.Key + " = " + kv.Value); break;
 			default: Engine.Print("unknown command: " + a[0]); break;
 		}
@@ -60,16 +63,29 @@ public static class Program
 
 	static float Float(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	/// <summary>The object at PATH from the scene root ("." is the root itself).</summary>
-	static GameObject Find(string path)
+	/// <summary>The object at PATH from the scene root ("." is the root itself). A step the scene does
+	/// not hold is made as a placeholder, but a "(Clone)" only the game's Instantiate makes: where it
+	/// has not, "no object: PATH" is printed and null returned.</summary>
+	public static GameObject Find(string path)
 	{
-		return path == "." ? Scenes.Root : Scenes.Root.transform.FindChild(path).gameObject;
+		var t = Scenes.Root.transform;
+		foreach (var part in path == "." ? new string[0] : path.Split('/'))
+		{
+			if (part.EndsWith("(Clone)") && !t.Cast<Transform>().Any(c => c.gameObject.name == part))
+			{
+				Engine.Print("no object: " + path);
+				return null;
+			}
+			t = t.FindChild(part);
+		}
+		return t.gameObject;
 	}
 
 	/// <summary>NGUI only reaches an active object whose collider, if it has one, is on.</summary>
 	static bool Touchable(string path)
 	{
 		var g = Find(path);
+		if (g == null) return false;
 		var box = g.GetComponents<BoxCollider>();
 		if (g.activeInHierarchy && (box.Length == 0 || box.Any(b => b.enabled))) return true;
 		Engine.Print("not touchable: " + path);

@@ -40,7 +40,7 @@ public abstract class Play : IDisposable
 	/// <summary>All that was printed so far.</summary>
 	protected string Printed { get { return output.ToString(); } }
 
-	protected static GameObject At(string path) { return Scenes.Root.transform.FindChild(path).gameObject; }
+	protected static GameObject At(string path) { return Assert.IsType<GameObject>(Program.Find(path)); }
 
 	public void Dispose()
 	{

@@ -31,7 +31,8 @@ public class Stage10Tests : Play
 		"click Panel/ZmGhostBase(Clone)", "click Panel/ZmGhostBase(Clone)", "wait 15" }, Rep(Text, 4));
 	static readonly string[] Fin = { "wait 2.5", "click Panel/HappyEnd(Clone)/EndRoll/Skip skipEndRoll", "wait 0.5" };
 	static readonly string[] Top = { "click Panel/HappyEnd(Clone)/FinScene", "wait 1", "prefs" };
-	static readonly string[] ToView7 = Seq(Memos, L, L, L, Light, Fires, Aube, R, Digit(1, 1), Digit(2, 8), Digit(4, 7), Ema, L, Kata, View7);
+	static readonly string[] ToLock = Seq(Memos, L, L, L, Light, Fires, Aube, R, Digit(1, 1), Digit(2, 8), Digit(4, 7));
+	static readonly string[] ToView7 = Seq(ToLock, Ema, L, Kata, View7);
 
 	static string Sprite(string path) { return At(path).GetComponent<UISprite>().spriteName; }
 
@@ -65,7 +66,8 @@ public class Stage10Tests : Play
 		Assert.True(At("Panel/GameOver(Clone)/Button").activeSelf);
 		Assert.Contains("scene: TopScene", Run("click Panel/GameOver(Clone)/Button goTopScene", "wait 1"));
 
-		Open("Stage10", Seq(ToView7, new[] { "click Panel/View7/StoneComment", Text, "click Panel/Yes(Clone)", "wait 2" }));
+		// played again after the game over: the Ema is in the gallery now, so the lock makes none
+		Open("Stage10", Seq(ToLock, L, Kata, View7, new[] { "click Panel/View7/StoneComment", Text, "click Panel/Yes(Clone)", "wait 2" }));
 		Assert.Equal("stage10_serif21", Sprite("Panel/TextAreaOpen/TextBase/Text_Change"));
 		Run(Text, "wait 1", Text);
 		Assert.Equal("stage10_serif23", Sprite("Panel/TextAreaOpen/TextBase/Text_Change"));

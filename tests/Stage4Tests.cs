@@ -12,10 +12,10 @@ public class Stage4Tests : Play
 		"wait 7", "click " + Right + " footerViewChangeClick", "click " + Right, "click " + Right, "click " + Right,
 		"click " + Right, "click " + Right, "click " + Right, "click Panel/View1/Haiden zoomStartClick 1 ZmHaiden" };
 
-	// five taps on the rope: the sister's scream, her dialogue, the match, Sakaki's talk and view 7
+	// five taps on the rope: the sister's scream, her dialogue, the match the fifth line makes, Sakaki's talk and view 7
 	static readonly string[] SisterEvent = Haiden.Concat(new[] {
 		"click " + Rope + " nawaTouch", "click " + Rope, "click " + Rope, "click " + Rope, "click " + Rope, "wait 3.5",
-		"click Panel/Zoom/ZmStg00Haiden/Sister sisterTouch", "click " + Text, "click " + Text, "click " + Text, "click " + Text,
+		"click Panel/Zoom/ZmStg00Haiden/Sister sisterTouch", "click " + Text, "click " + Text, "click " + Text, "click " + Text, "click " + Text,
 		"click Panel/Zoom/ZmItem/Item_ZmMatch(Clone) itemGet 0 Match",
 		"click " + Text, "click " + Text, "click " + Text, "click " + Text, "click " + Text, "wait 1.5", "click " + Text, "click " + Text,
 		"click " + Right, "click " + Right, "click Panel/View2/ToriiToro zoomStartClick 1 ZmToriiToro" }).ToArray();

@@ -20,4 +20,12 @@ public class StartTests : Play
 		Assert.Contains("Level 'HintScene' (-1) couldn't be loaded", Run("wait 0.1"));
 		Assert.Equal("TopScene", UnityEngine.Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void CommandsReachOnlyClonesTheGameMade()
+	{
+		var output = Open("Stage2", "wait 7", "click Panel/GameOver(Clone)/Button goTopScene", "wait 0.5");
+		Assert.Contains("no object: Panel/GameOver(Clone)/Button", output);
+		Assert.DoesNotContain("scene: TopScene", output);
+	}
 }
