@@ -40,10 +40,10 @@ public static class Program
 			case "wait": Engine.Run(Float(a[1])); break;
 			case "click": Click(a); break;
 			case "send": var g = Find(a[1]); if (g != null) Send(g, a[2], a.Length > 3 ? a[3] : null); break;
-			case "press": if (Touchable(a[1])) Find(a[1]).SendMessage("OnPress", a[2] == "down"); break;
+			case "press": if ((g = Touchable(a[1])) != null) g.SendMessage("OnPress", a[2] == "down"); break;
 			case "move":
-				if (!Touchable(a[1])) break;
-				var t = Find(a[1]).transform;
+				if ((g = Touchable(a[1])) == null) break;
+				var t = g.transform;
 				t.localPosition = new Vector3(Float(a[2]), Float(a[3]), t.localPosition.z);
 				break;
 			case "trigger":
@@ -81,23 +81,23 @@ public static class Program
 		return t.gameObject;
 	}
 
-	/// <summary>NGUI only reaches an active object whose collider, if it has one, is on.</summary>
-	static bool Touchable(string path)
+	/// <summary>The object at PATH if NGUI reaches it: active, and its collider, if it has one, on.</summary>
+	static GameObject Touchable(string path)
 	{
 		var g = Find(path);
-		if (g == null) return false;
+		if (g == null) return null;
 		var box = g.GetComponents<BoxCollider>();
-		if (g.activeInHierarchy && (box.Length == 0 || box.Any(b => b.enabled))) return true;
+		if (g.activeInHierarchy && (box.Length == 0 || box.Any(b => b.enabled))) return g;
 		Engine.Print("not touchable: " + path);
-		return false;
+		return null;
 	}
 
 	/// <summary>A tap: the empty GameButtonManager fields are filled as the scene file would (a word
 	/// after FUNCTION that is not a number is the STRING), then OnClick goes to the object.</summary>
 	static void Click(string[] a)
 	{
-		if (!Touchable(a[1])) return;
-		var g = Find(a[1]);
+		var g = Touchable(a[1]);
+		if (g == null) return;
 		if (a.Length > 2)
 		{
 			var gbm = g.GetComponents<GameButtonManager>().FirstOrDefault() ?? g.AddComponent<GameButtonManager>();
