@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,9 @@ public abstract class Play : IDisposable
 
 	/// <summary>All that was printed so far.</summary>
 	protected string Printed { get { return output.ToString(); } }
+
+	/// <summary>The command lists, one after another.</summary>
+	protected static string[] Seq(params string[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
 	protected static GameObject At(string path) { return Assert.IsType<GameObject>(Program.Find(path)); }
 

@@ -12,7 +12,6 @@ public class Stage10Tests : Play
 	static string[] Rep(string c, int n) { return Enumerable.Repeat(c, n).ToArray(); }
 	static string[] Fire(int no, int n) { return Rep("click Panel/View2/Fire/" + no + " touchFireChange " + no, n); }
 	static string[] Digit(int cell, int n) { return Rep("click Panel/View3/NoButton/" + cell + " inputLockPanel10 " + cell + " up", n); }
-	static string[] Seq(params string[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
 	static readonly string[] Memos = Seq(new[] { "wait 7",
 		"click Panel/View1/MemoTorii1 zoomStartClick 1 MemoTorii1", "wait 1",

@@ -37,14 +37,12 @@ public class Stage1Tests : Play
 		"click Panel/Zoom/ZmItem/Item_ZmAube01(Clone) aubeTouch", "wait 3",
 		"click " + Text, "wait 0.5", "click " + Text, "wait 0.5", "click " + Text, "wait 1", "prefs" };
 
-	static string[] Join(params string[][] parts) { return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.SelectMany(parts, p => p)); }
-
 	static string Said(string child = "Text_Change") { return At(Text + "/" + child).GetComponent<UISprite>().spriteName; }
 
 	[Fact]
 	public void WalkthroughClearsTheStage()
 	{
-		var output = Open("Stage1", Join(CloseHelp, Helper, Ghost, Omikuji, Ema, Finish));
+		var output = Open("Stage1", Seq(CloseHelp, Helper, Ghost, Omikuji, Ema, Finish));
 		Assert.DoesNotContain("not touchable", output);
 		Assert.DoesNotContain("no receiver", output);
 		Assert.Contains("scene: ClearScene", output);
@@ -69,7 +67,7 @@ public class Stage1Tests : Play
 		Open("Stage1", "wait 1");
 		Assert.Null(GameObject.Find("HelpPanel(Clone)"));
 		// the ghost tapped before the bell is chosen stays
-		Run(Join(Helper, new[] { "click " + Right, "wait 0.5", "click " + Right, "wait 0.5", "click " + Text, "wait 0.5",
+		Run(Seq(Helper, new[] { "click " + Right, "wait 0.5", "click " + Right, "wait 0.5", "click " + Text, "wait 0.5",
 			"click Panel/Ghost(Clone)", "wait 3" }));
 		Assert.NotNull(GameObject.FindWithTag("Ghost"));
 		Run("click " + Suzu, "wait 0.5", "click Panel/Ghost(Clone)", "wait 3");
@@ -80,7 +78,7 @@ public class Stage1Tests : Play
 	[Fact]
 	public void WrongUsesGiveTheStagesAnswerAndTheStageStillClears()
 	{
-		Open("Stage1", Join(CloseHelp, Helper, Ghost, Omikuji, Ema));
+		Open("Stage1", Seq(CloseHelp, Helper, Ghost, Omikuji, Ema));
 		// the chest without the bell: the helper's line, and no red cord
 		Run("click " + Tansu + " touchTansu", "wait 2");
 		Assert.Equal("stage01_serif06", Said());
@@ -89,6 +87,6 @@ public class Stage1Tests : Play
 		Run("click " + Left, "wait 0.5", "click " + Suzu, "click Panel/View6/Ema", "wait 0.5");
 		Assert.Equal("def_serif14", Said("Text_DefoChange"));
 		Assert.Equal("button_special_off", At(Suzu + "/Bg").GetComponent<UISprite>().spriteName);
-		Assert.Contains("scene: ClearScene", Run(Join(new[] { "click " + Text, "click Panel/View6/Ema", "wait 0.5" }, Finish)));
+		Assert.Contains("scene: ClearScene", Run(Seq(new[] { "click " + Text, "click Panel/View6/Ema", "wait 0.5" }, Finish)));
 	}
 }
