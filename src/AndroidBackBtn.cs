@@ -8,7 +8,7 @@ public class AndroidBackBtn : MonoBehaviour {
 
 	}
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)||Input.GetKey (KeyCode.Home)||Input.GetKey(KeyCode.Menu)) {
+		if (Input.GetKeyDown (KeyCode.Escape)||Input.GetKeyDown (KeyCode.Home)||Input.GetKeyDown(KeyCode.Menu)) {
 
 			Adfurikun = GameObject.Find("AdfurikunUtility");
 			au = (AdfurikunUtility)Adfurikun.GetComponent("AdfurikunUtility");

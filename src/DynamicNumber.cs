@@ -56,26 +56,33 @@ public class DynamicNumber : MonoBehaviour {
 			// The loaded material is a shared asset, so every digit using it takes this colour.
 			mat.color = numberColor;
 			
-			// Digit objects are cached by index and reused on later calls; only material, scale
-			// and tag are refreshed.
+			// Digit objects are cached by index and reused on later calls; only material, position,
+			// scale and tag are refreshed.
 			numberObject = (GameObject)numberTable[i.ToString()];
+			
+			// Digits go right to left, each numberScale.x * 10 units left of the last: with
+			// scale x 0.5, digit 2 is 10 units left.
+			float posx = (numberPosition.x - ( numberScale.x * 10.0f * i ) );
 			
 			if( numberObject == null ) {
 				GameObject go = Resources.Load( "Prefab/number" ) as GameObject;
 				
-				// Digits go right to left, each numberScale.x * 10 units left of the last: with
-				// scale x 0.5, digit 2 is 10 units left.
-				float posx = (numberPosition.x - ( numberScale.x * 10.0f * i ) );
-				
 				numberObject = Instantiate (go, new Vector3( posx, numberPosition.y, numberPosition.z ), Quaternion.Euler( numberQuaternion )) as GameObject;
-				numberTable.Add( i.ToString(), numberObject );
+				numberTable[i.ToString()] = numberObject;
 			}
 			
 			
+			numberObject.transform.position = new Vector3( posx, numberPosition.y, numberPosition.z );
 			numberObject.renderer.material = mat;
 			
 			numberObject.transform.localScale	= numberScale;
 			numberObject.tag					= numberTag;
+		}
+		
+		// 桁が減った分の上の桁を破棄
+		for( ; numberTable.ContainsKey( i.ToString() ); i++ ) {
+			Destroy( (GameObject)numberTable[i.ToString()] );
+			numberTable.Remove( i.ToString() );
 		}
 	}
 	

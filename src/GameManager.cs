@@ -242,7 +242,6 @@ public class GameManager : GameManagerObj
 		if ( bItemChoiceSuzuFlg ) {
 			audio.PlayOneShot(bgmSuzunooto);
 			iGhostTouchNo++;
-			audio.PlayOneShot(bgmSuzunooto);
 			// The ghost falls only when the tap count goes past iGhostTouchComp, so with a comp
 			// value of 3 the fourth bell tap wins. The count is set back to 0 below so the next
 			// attack starts fresh.
@@ -338,6 +337,7 @@ public class GameManager : GameManagerObj
 	{
 		// 血のスクリーンは消す等//
 		bBloodActiveFlg = false;
+		fBloodOnCount = 0.0f;
 		// 血の飛び散り演出//
 		StartCoroutine(waitForBlood());
 	}
@@ -493,6 +493,7 @@ public class GameManager : GameManagerObj
 
 		// ボタンを押すとおはらい終了ってのを実行する為のProgressBar//
 		goProgressBar.SetActive(true);
+		uislProgressBar.value = 1.0f;
 		// =活動開始//
 		bBloodActiveFlg = true;
 		// These two flags start the blood timer and the drain of the progress bar in baseUpdate.
@@ -1872,10 +1873,10 @@ public class GameManager : GameManagerObj
 			case 1:
 				goPanelView1.SetActive( true );
 				gbmFooterBtnRight.intArgument = 2;
-				// The footer mapping applied after a zoom tests only for stage 1.
-				// baseFooterViewChangeClick also takes bStg2V7Flg into account, so the two can
-				// give different neighbours in stage 2.
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ) {
+				// As in baseFooterViewChangeClick, view 7 is out of the ring in stage 1, and in
+				// stage 2 until bStg2V7Flg is set.
+				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
+					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
 					gbmFooterBtnLeft.intArgument = 6;
 				} else {
 					gbmFooterBtnLeft.intArgument = 7;
@@ -1909,7 +1910,8 @@ public class GameManager : GameManagerObj
 			case 6:
 				goPanelView6.SetActive( true );
 				gbmFooterBtnLeft.intArgument = 5;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ) {
+				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
+					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
 					gbmFooterBtnRight.intArgument = 1;
 				} else {
 					gbmFooterBtnRight.intArgument = 7;
@@ -2205,12 +2207,13 @@ public class GameManager : GameManagerObj
 		suzuChoiceOff(                    );
 		
 		
-		// This uses the same view ring as zoom end, and here too only stage 1 leaves out view 7.
+		// This uses the same view ring as zoom end.
 		switch( panelViewNumber ) {
 			case 1:
 				goPanelView1.SetActive( true );
 				gbmFooterBtnRight.intArgument = 2;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ) {
+				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
+					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
 					gbmFooterBtnLeft.intArgument = 6;
 				} else {
 					gbmFooterBtnLeft.intArgument = 7;
@@ -2244,7 +2247,8 @@ public class GameManager : GameManagerObj
 			case 6:
 				goPanelView6.SetActive( true );
 				gbmFooterBtnLeft.intArgument = 5;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ) {
+				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
+					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
 					gbmFooterBtnRight.intArgument = 1;
 				} else {
 					gbmFooterBtnRight.intArgument = 7;

@@ -51,7 +51,7 @@ public class StageSelectManager : MonoBehaviour
 			int iMaxClrStageNo = Mathf.Min(PlayerPrefs.GetInt("MaxClrStageNo")+1, goStages.Length - 1);
 			for(int i=1; i<=iMaxClrStageNo; i++)
 			{
-				goStages[i].GetComponent<UISprite>().spriteName = "stage0" + i.ToString();	//ボタン押下制御
+				goStages[i].GetComponent<UISprite>().spriteName = "stage" + i.ToString("00");	//ボタン押下制御
 				goStages[i].GetComponent<BoxCollider>().enabled = true;
 			}
 		}

@@ -570,7 +570,7 @@ public class View1 : ViewObj1 {
 			goFooterBtnRight.SetActive(false);
 		}
 		
-		commentCler();
+		charTextReset();
 	}
 	#endregion
 	
@@ -815,13 +815,13 @@ public class View1 : ViewObj1 {
 		
 		goFooterSuzu.GetComponent<TweenScale>().enabled = false;
 		
+		suzuChoiceOff();
+		
 		// Closing the Aube close-up sends the view back to the ZmEma zoom with panel number 0, so
 		// no zoom sound plays.
 		zoomDoubleEndClick(new string[]{"0","Aube"});
 		
 		yield return new WaitForSeconds(0.3f);
-		
-		suzuChoiceOff();
 		
 		charTextReset();
 		bcTextBase.enabled = true;

@@ -455,7 +455,7 @@ public class View2 : ViewObj2 {
 			goFooterBtnRight.SetActive(false);
 		}
 		
-		commentCler();
+		charTextReset();
 	}
 	
 	/**
@@ -715,8 +715,6 @@ public class View2 : ViewObj2 {
 			tempItemArrayNumber = itemGetNo() ;
 		}
 		
-		// For every item type a second item sound plays here, and the default case then returns.
-		audio.PlayOneShot(bgmItem);
 		switch (itemType) {
 		default :
 			return;

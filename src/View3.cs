@@ -297,7 +297,7 @@ public class View3 : ViewObj3 {
 			goFooterBtnRight.SetActive(false);
 		}
 		
-		commentCler();
+		charTextReset();
 		
 	}
 	

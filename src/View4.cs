@@ -575,7 +575,7 @@ public class View4 : ViewObj4
             goFooterBtnLeft.SetActive(false);
             goFooterBtnRight.SetActive(false);
         }
-        commentCler();
+        charTextReset();
     }
 
     #endregion

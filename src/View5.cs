@@ -297,7 +297,7 @@ public class View5 : ViewObj5
 			goFooterBtnLeft.SetActive(false);
 			goFooterBtnRight.SetActive(false);
 		}
-	commentCler ();
+	charTextReset ();
 	}
 	
 	

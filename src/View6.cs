@@ -569,7 +569,7 @@ public class View6 : ViewObj6
 			goFooterBtnRight.SetActive(false);
 		}
 		
-		commentCler();
+		charTextReset();
 	}
 	
 	

@@ -238,8 +238,8 @@ public class View7 : ViewObj7 {
 	}
 
 	private void commentClerFooterChange(string footerBtn){
-		// This shows only the footer button named here. Any other value changes no button, but
-		// commentCler still runs and turns both buttons back on.
+		// This shows only the footer button named here. Any other value changes no button; the
+		// text is cleared either way.
 		if (footerBtn == "Left") {
 			goFooterBtnLeft.SetActive (true);
 		} else {
@@ -257,7 +257,7 @@ public class View7 : ViewObj7 {
 				}
 			}
 		}
-		commentCler ();
+		charTextReset ();
 	}
 
 	private void touchEar (string[] argumentArr) {
@@ -1006,7 +1006,7 @@ public class View7 : ViewObj7 {
 			break;
 		case "Memo":
 			goZmBg2.SetActive (false);
-			Destroy (goZmItemAube);
+			Destroy (goZmItemMemo);
 			charTextReset();
 			break;
 		}

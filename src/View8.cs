@@ -96,7 +96,6 @@ public class View8 : ViewObj8
 			if(!bFirstViewChange){
 				bGhostEncountInSceneFlg = false;
 			}
-			bGhostEncountInSceneFlg = true;
 			// The phantom particles belong to view 7 only, so leaving for view 1 stops them.
 			pV7Particle.Stop();
 			baseFooterViewChangeClick(paramViewNumber);
@@ -240,8 +239,7 @@ public class View8 : ViewObj8
 	
 	//会話終了時の処理
 	private void commentClerFooterChange(string footerBtn){
-		// Any other value only clears the text and re-shows both buttons through commentCler, so
-		// "BothNone" ends with both buttons visible.
+		// Any other value only clears the text.
 		if(footerBtn == "Left"){
 			goFooterBtnLeft.SetActive(true);
 		}else if(footerBtn == "Right"){
@@ -253,7 +251,7 @@ public class View8 : ViewObj8
 			goFooterBtnLeft.SetActive(false);
 			goFooterBtnRight.SetActive(false);
 		}
-		commentCler();
+		charTextReset();
 	}
 	
 	//ズームシーン開始時の処理

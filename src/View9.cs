@@ -694,9 +694,7 @@ public class View9 : ViewObj9
             goFooterBtnLeft.SetActive(false);
             goFooterBtnRight.SetActive(false);
         }
-        // commentCler makes both footer buttons active again, so after it runs the "Left", "Right"
-        // and "BothNone" choices end with both buttons showing, the same as "Both".
-        commentCler();
+        charTextReset();
     }
 
     /// <summary>

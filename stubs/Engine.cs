@@ -34,6 +34,8 @@ namespace UnityEngine
 		internal static bool building;
 		internal static string pendingLevel;
 		internal static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
+		/// <summary>The keys held in the frame before: a key pressed in frames one after another is held down.</summary>
+		internal static readonly HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
 		internal static bool mouseDown;
 		internal static Vector3 mousePoint;
 
@@ -282,6 +284,8 @@ namespace UnityEngine
 				if (!Step(co)) routines.Remove(co);
 			}
 			mouseDown = false;
+			lastKeys.Clear();
+			lastKeys.UnionWith(heldKeys);
 			heldKeys.Clear();
 			FlushDestroy();
 			if (pendingLevel != null)

@@ -419,7 +419,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool GetKey(KeyCode key) { return Engine.heldKeys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return Engine.heldKeys.Contains(key) && !Engine.lastKeys.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
 		public static Vector3 mousePosition { get { return Engine.mousePoint; } }
 	}

@@ -85,6 +85,8 @@ public class ComponentsTests : Play
 		number.dynamicNumberAllDestroy("Score");
 		Run("wait 0.1");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Score"));
+		number.dispDynamicNumber(472);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Score").Length);
 	}
 
 	[Fact]
@@ -105,6 +107,8 @@ public class ComponentsTests : Play
 	{
 		Assert.DoesNotContain("showIntersAd", Open("TopScene", "pause"));
 		Assert.Contains("showIntersAd", Run("key Escape"));
+		// held down over three frames, the key asks for one ad
+		Assert.Single(Run("wait 0.1", "key Escape", "key Escape", "key Escape").Split('\n'), l => l.Contains("showIntersAd"));
 		Assert.Contains("showIntersAd", Run("pause"));
 	}
 

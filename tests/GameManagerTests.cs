@@ -54,7 +54,7 @@ public class GameManagerTests : Play
 
 		// left alone the bar empties (about 12 s), all the attack made goes, and the GameOver panel comes
 		Encounter();
-		Run("wait 12");
+		Run("wait 11.5");
 		Assert.NotNull(GameObject.Find("GameOver(Clone)"));
 		Assert.Null(GameObject.Find("ZmGhostBase(Clone)"));
 		Assert.Null(GameObject.Find("ProgressBar"));
@@ -68,6 +68,36 @@ public class GameManagerTests : Play
 		Assert.Contains("  Text", shown);
 		Assert.Contains("  Button", shown);
 		Assert.Contains("scene: TopScene", Run("click Panel/GameOver(Clone)/Button goTopScene", "wait 0.1"));
+	}
+
+	[Fact]
+	public void ASecondAttackStartsOnAFullBar()
+	{
+		// seed 344: a ghost on the first view change, and again on the next once the first is driven off
+		Engine.Seed(344);
+		Open("Stage2", "wait 7", Right + " footerViewChangeClick", "wait 6", Bell);
+		Run(Enumerable.Repeat(Attacker, 11).ToArray());
+		Run("wait 3", Right, "wait 3.5");
+		Assert.InRange(At("Panel/Header/ProgressBar").GetComponent<UISlider>().value, 0.9f, 0.99f);
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	[InlineData(7)]
+	[InlineData(8)]
+	[InlineData(9)]
+	public void ATalkEndsWithOnlyTheFooterButtonsItNames(int stage)
+	{
+		Open("Stage" + stage, "wait 0.1", "send . commentClerFooterChange BothNone");
+		Assert.False(On("Panel/Footer/FooterLeftBtn") || On("Panel/Footer/FooterRightBtn"));
+		Run("send . commentClerFooterChange Left");
+		Assert.True(On("Panel/Footer/FooterLeftBtn"));
+		Assert.False(On("Panel/Footer/FooterRightBtn"));
 	}
 
 	[Fact]

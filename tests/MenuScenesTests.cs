@@ -43,7 +43,7 @@ public class MenuScenesTests : Play
 		for (int i = 1; i <= 10; i++)
 		{
 			Assert.Equal(i <= open, At("Panel/Stages/" + i).GetComponent<BoxCollider>().enabled);
-			Assert.Equal(i <= open ? "stage0" + i : "button_stageback_lock", Sprite("Panel/Stages/" + i));
+			Assert.Equal(i <= open ? "stage" + i.ToString("00") : "button_stageback_lock", Sprite("Panel/Stages/" + i));
 		}
 	}
 

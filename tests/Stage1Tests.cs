@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -73,6 +74,15 @@ public class Stage1Tests : Play
 		Run("click " + Suzu, "wait 0.5", "click Panel/Ghost(Clone)", "wait 3");
 		Assert.Null(GameObject.FindWithTag("Ghost"));
 		Assert.Equal("stage01_serif05", Said());
+	}
+
+	[Fact]
+	public void TheBellRaisedOverTheRedCordStillLeadsBackToTheEmaCloseUp()
+	{
+		Open("Stage1", Seq(CloseHelp, Helper, Ghost, Omikuji, Ema, Finish.Take(4).ToArray()));
+		Run("click " + Suzu, "click Panel/Zoom/ZmItem/Item_ZmAube01(Clone) aubeTouch", "wait 1.4");
+		Assert.Equal("def_serif11", Said("Text_DefoChange"));
+		Assert.Contains("scene: ClearScene", Run(Finish.Skip(5).ToArray()));
 	}
 
 	[Fact]
