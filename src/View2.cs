@@ -159,6 +159,7 @@ public class View2 : ViewObj2 {
 			//スズとの会話が終了後は、ヒントは表示しない
 			if(bSisterEveFlg) {
 				hintOff();
+				bHintOkFlg = false;
 				bcFooterSuzu.enabled = false;
 			}
 			

@@ -688,8 +688,7 @@ public class View5 : ViewObj5
 			break;
 		case "Katashiro":
 			goZmBg2.SetActive(false);
-			// This case destroys goZmItemAube, not the katashiro zoom item.
-			Destroy(goZmItemAube);
+			Destroy(goZmItemKatashiro);
 			charTextReset();
 			gbmFooterBtnLeft.strArgument	=string.Empty;
 			gbmFooterBtnRight.strArgument	=string.Empty;

@@ -89,5 +89,6 @@ public class Stage2Tests : Play
 		Assert.Equal(6, At("Panel/Footer/FooterLeftBtn").GetComponent<GameButtonManager>().intArgument);
 		Assert.Equal(1, At("Panel/Footer/FooterRightBtn").GetComponent<GameButtonManager>().intArgument);
 		Assert.Equal("stage02_serif14", Line());
+		Assert.False(At("Panel/Header/Hint").GetComponent<BoxCollider>().enabled);
 	}
 }
