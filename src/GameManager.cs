@@ -1356,9 +1356,9 @@ public class GameManager : GameManagerObj
 	{
 		// The button sound plays before the guard, so a press that is refused still makes a sound.
 		audio.PlayOneShot(bgmButton);
-		// Only one hint is shown at a time, and none are shown during an encounter. charTextReset
-		// or zoom end clears bHintShowFlg again.
-		if ( bHintShowFlg || bGhostEveActiveFlg ) {
+		// Only one hint is shown at a time, and none are shown while a line is up or during an
+		// encounter. charTextReset or zoom end clears bHintShowFlg again.
+		if ( bHintShowFlg || bGhostEveActiveFlg || bIsText ) {
 			return;
 		}
 		bHintShowFlg = true;

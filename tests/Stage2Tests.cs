@@ -68,6 +68,16 @@ public class Stage2Tests : Play
 	}
 
 	[Fact]
+	public void TheHintGivesOneOfTheStagesLines()
+	{
+		Open("Stage2", "wait 7", "click Panel/Header/Hint hintTalk");
+		Assert.Contains(Line(), new[] { "stage02_serif19", "stage02_serif20", "stage02_serif21" });
+		Run(Text);
+		Assert.False(On("Panel/TextAreaOpen/TextBase"));
+		Assert.True(On("Panel/Footer/FooterRightBtn"));
+	}
+
+	[Fact]
 	public void ViewSevenIsOutOfTheRingUntilAsasTalkLeadsThere()
 	{
 		// before: left of view 1 is view 6, right of view 6 is view 1
@@ -80,6 +90,9 @@ public class Stage2Tests : Play
 		Run(Right, Right, Right, Right);
 		Run(Drawer);
 		Run(Ending.Take(3).ToArray());
+		Assert.Equal("stage02_serif13", Line());
+		// the hint pressed in the talk leaves it as it is
+		Run("click Panel/Header/Hint hintTalk");
 		Assert.Equal("stage02_serif13", Line());
 		Run(Text, "wait 1.5");
 		Assert.True(On("Panel/View7"));
