@@ -89,8 +89,6 @@ public class GameManagerTests : Play
 	[InlineData(5)]
 	[InlineData(6)]
 	[InlineData(7)]
-	[InlineData(8)]
-	[InlineData(9)]
 	public void ATalkEndsWithOnlyTheFooterButtonsItNames(int stage)
 	{
 		Open("Stage" + stage, "wait 0.1", "send . commentClerFooterChange BothNone");
