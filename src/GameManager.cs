@@ -1142,6 +1142,13 @@ public class GameManager : GameManagerObj
 	}
 
 
+	/** View7が左右の矢印の輪に入っていないか(ステージ1、ステージ2はbStg2V7Flgまで) **/
+	protected bool isView7OutOfRing()
+	{
+		return PlayerPrefs.GetInt("NowStageNo") == 1 ||
+			(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg );
+	}
+
 	/**View切り替えメソッド(通常) **/
 	protected void baseFooterViewChangeClick ( int paramViewNumber )
 	{
@@ -1168,8 +1175,7 @@ public class GameManager : GameManagerObj
 				// to 1.
 				gbmFooterBtnRight.intArgument = 2;
 				// ステージごとの左指定番号 //
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnLeft.intArgument = 6;
 				} else {
 					gbmFooterBtnLeft.intArgument = 7;
@@ -1214,8 +1220,7 @@ public class GameManager : GameManagerObj
 				goFooterBtnLeft.SetActive( true );
 				gbmFooterBtnLeft.intArgument = 5;
 				// ステージごとの右指定番号 //
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnRight.intArgument = 1;
 				} else {
 					gbmFooterBtnRight.intArgument = 7;
@@ -1873,10 +1878,7 @@ public class GameManager : GameManagerObj
 			case 1:
 				goPanelView1.SetActive( true );
 				gbmFooterBtnRight.intArgument = 2;
-				// As in baseFooterViewChangeClick, view 7 is out of the ring in stage 1, and in
-				// stage 2 until bStg2V7Flg is set.
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnLeft.intArgument = 6;
 				} else {
 					gbmFooterBtnLeft.intArgument = 7;
@@ -1910,8 +1912,7 @@ public class GameManager : GameManagerObj
 			case 6:
 				goPanelView6.SetActive( true );
 				gbmFooterBtnLeft.intArgument = 5;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnRight.intArgument = 1;
 				} else {
 					gbmFooterBtnRight.intArgument = 7;
@@ -2212,8 +2213,7 @@ public class GameManager : GameManagerObj
 			case 1:
 				goPanelView1.SetActive( true );
 				gbmFooterBtnRight.intArgument = 2;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnLeft.intArgument = 6;
 				} else {
 					gbmFooterBtnLeft.intArgument = 7;
@@ -2247,8 +2247,7 @@ public class GameManager : GameManagerObj
 			case 6:
 				goPanelView6.SetActive( true );
 				gbmFooterBtnLeft.intArgument = 5;
-				if ( PlayerPrefs.GetInt("NowStageNo") == 1 ||
-					(PlayerPrefs.GetInt("NowStageNo") == 2 && ! bStg2V7Flg )) {
+				if ( isView7OutOfRing() ) {
 					gbmFooterBtnRight.intArgument = 1;
 				} else {
 					gbmFooterBtnRight.intArgument = 7;
