@@ -31,8 +31,6 @@ public class TopSceneController : MonoBehaviour {
 
 	private	bool		buttonPushFlg	=	false;
 
-	private	static	Dictionary<string,int> hm;
-
 	//=========================================================================
 	// 初期化
 	//=========================================================================

@@ -4,14 +4,11 @@ using System.Collections.Generic;
 
 public class View5 : ViewObj5
 {
-	static Dictionary<string, int> unlockGrav;
 	static Dictionary<string, int> commentBackFrontDic;
 	static Dictionary<string, int> commentBackFrontDicNone;
 	static Dictionary<string, int> footerBothDic;
 	static Dictionary<string, int> footerLeftDic;
 	static Dictionary<string, int> footerRightDic;
-	static Dictionary<string, int> smallczContinue;
-	static Dictionary<string, int> smallczGithDic;
 	
 	void Awake(){
 		objAwake();

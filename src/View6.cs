@@ -7,15 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public class View6 : ViewObj6
 {
-	// 静的メンバ変数宣言
-	private static Dictionary<string,int> gf;
-	private static Dictionary<string,int> gg;
-	private static Dictionary<string,int> gh;
-	private static Dictionary<string,int> gi;
-	private static Dictionary<string,int> gj;
-	private static Dictionary<string,int> gk;
-	private static Dictionary<string,int> gl;
-
 	/// <summary>
 	/// メインメソッド（インスタンス生成時に呼ばれる）
 	/// </summary>
