@@ -47,7 +47,7 @@ public class DynamicNumber : MonoBehaviour {
 			
 			GameObject numberObject;
 			
-			float keta = (float) i;
+			float keta = i;
 			
 			// Extracts digit i: for score 472 and i = 1, (472 % 100) / 10 = 7.2, floored to 7.
 			float number = ( score % Mathf.Pow ( 10, keta + 1 ) ) / Mathf.Pow ( 10 , keta );

@@ -1873,8 +1873,7 @@ public class GameManager : GameManagerObj
 		itemChoiceItem4Flg = false;
 		suzuChoiceOff(                         );
 		
-		int viewNo = panelViewNumber;
-		switch( viewNo ) {
+		switch( panelViewNumber ) {
 			case 1:
 				goPanelView1.SetActive( true );
 				gbmFooterBtnRight.intArgument = 2;

@@ -996,8 +996,7 @@ public class View10 : ViewObj10 {
 		yield return new WaitForSeconds(1.0f);
 		
 		// Only the first object tagged ArrowSuzu is removed.
-		GameObject DestroyObj = GameObject.FindWithTag("ArrowSuzu");
-		Destroy(DestroyObj);
+		Destroy(GameObject.FindWithTag("ArrowSuzu"));
 		Destroy(goMato);
 		Destroy(goWhiteInOut);
 		Destroy(goDownSistersInView7);

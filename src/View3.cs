@@ -698,8 +698,7 @@ public class View3 : ViewObj3 {
 		
 		// Footer arguments form a ring of six views: right goes to the next, left to the previous,
 		// with 6 wrapping to 1. View 7 and other values leave every panel hidden.
-		int nId = panelViewNumber;
-		switch (nId) {
+		switch (panelViewNumber) {
 		
 			case 1:
 				goPanelView1.SetActive(true);

@@ -240,28 +240,28 @@ public class View4 : ViewObj4
             switch (strSpriteName) {
                 #region ---コメント
                 case "stage04_serif01":
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                     uisText.spriteName = "stage04_serif01";
                     bIsText = false;
                     break;
 
                 case "stage04_serif02":
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange((int)INT_DNM_FACE.ANGRY, 1, "Suzu");
                     uisText.spriteName = "stage04_serif02";
                     bIsText = false;
                     break;
 
                 case "stage04_serif03":
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange((int)INT_DNM_FACE.ANGRY, 1, "Sakaki");
                     uisText.spriteName = "stage04_serif03";
                     bIsText = false;
                     break;
                     
                 case "stage04_serif04":
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange((int)INT_DNM_FACE.ANGRY, 1, "Sakaki");
                     uisText.spriteName = "stage04_serif04";
                     bIsText = false;
@@ -271,7 +271,7 @@ public class View4 : ViewObj4
                 // gbmTextBase.functionName with strArgument, which chains into the serif06
                 // long-comment sequence.
                 case "stage04_serif05":
-                    ((BoxCollider)bcTextBase).enabled = true;
+                    bcTextBase.enabled = true;
                     faceChange((int)INT_DNM_FACE.ANGRY, 1, "Suzu");
                     uisText.spriteName = "stage04_serif05";
                     gbmTextBase.functionName = "longComment";
@@ -279,8 +279,8 @@ public class View4 : ViewObj4
                     break;
 
                 case "stage04_serif11":
-                    ((BoxCollider)bcFooterSuzu).enabled = false;
-                    ((BoxCollider)bcTextBase).enabled = true;
+                    bcFooterSuzu.enabled = false;
+                    bcTextBase.enabled = true;
                     faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                     largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Sakaki");
                     uisText.spriteName = "stage04_serif11";
@@ -294,7 +294,7 @@ public class View4 : ViewObj4
                     
                 case "stage04_serif18":
                     itemChoiceAlloff();
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange((int)INT_DNM_FACE.LAUGH, 1, "Suzu");
                     uisText.spriteName = "stage04_serif18";
                     goFooterBtnLeft.SetActive(true);
@@ -302,7 +302,7 @@ public class View4 : ViewObj4
                     break;
                    
                 case "stage04_serif19":
-                    ((BoxCollider)bcTextBase).enabled = true;
+                    bcTextBase.enabled = true;
                     faceChange(6, 1, "Suzu");
                     uisText.spriteName = "stage04_serif19";
                     gbmTextBase.functionName = "longComment";
@@ -311,7 +311,7 @@ public class View4 : ViewObj4
                     break;
                     
                 case "stage04_serif21":
-                    ((BoxCollider)bcTextBase).enabled = false;
+                    bcTextBase.enabled = false;
                     faceChange(6, 1, "Suzu");
                     uisText.spriteName = "stage04_serif21";
                     goFooterBtnLeft.SetActive(true);
@@ -319,7 +319,7 @@ public class View4 : ViewObj4
                     break;
                    
                 case "stage04_serif22":
-                    ((BoxCollider)bcTextBase).enabled = true;
+                    bcTextBase.enabled = true;
                     faceChange((int)INT_DNM_FACE.LAUGH, 1, "Suzu");
                     uisText.spriteName = "stage04_serif22";
                     gbmTextBase.functionName = "zoomDoubleStartClick";
@@ -345,7 +345,7 @@ public class View4 : ViewObj4
             case "stage04_serif06":
                 charTextReset();
                 hintOff();
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 goCharaLarge.GetComponent<TweenPosition>().Reset();
                 goCharaLarge.GetComponent<TweenPosition>().enabled = true;
                 largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Sakaki");
@@ -356,7 +356,7 @@ public class View4 : ViewObj4
                 break;
 
             case "stage04_serif07":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.LAUGH, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif07";
                 gbmTextBase.functionName = "longComment";
@@ -364,7 +364,7 @@ public class View4 : ViewObj4
                 break;
                 
             case "stage04_serif08":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                 largefaceChange((int)INT_DNM_FACE.LAUGH, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif08";
@@ -375,8 +375,8 @@ public class View4 : ViewObj4
             case "stage04_serif09":
                 charTextReset();
                 hintOff();
-                ((BoxCollider)bcFooterSuzu).enabled = false;
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcFooterSuzu.enabled = false;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif09";
                 gbmTextBase.functionName = "zoomDoubleStartClick";
@@ -385,10 +385,10 @@ public class View4 : ViewObj4
                 break;
                     
             case "stage04_serif12":
-                ((BoxCollider)bcFooterSuzu).enabled = false;
+                bcFooterSuzu.enabled = false;
                 charTextReset();
                 hintOff();
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif12";
                 gbmTextBase.functionName = "longComment";
@@ -396,7 +396,7 @@ public class View4 : ViewObj4
                 break;
                 
             case "stage04_serif13":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                 largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif13";
@@ -407,7 +407,7 @@ public class View4 : ViewObj4
             case "stage04_serif14":
                 charTextReset();
                 hintOff();
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.SMILE, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif14";
                 gbmTextBase.functionName = "longComment";
@@ -415,7 +415,7 @@ public class View4 : ViewObj4
                 break;
                 
             case "stage04_serif15":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.SMILE, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif15";
                 // No strArgument is set, so the sister cutscene is started by the next tap with
@@ -425,7 +425,7 @@ public class View4 : ViewObj4
                 
             case "stage04_serif16":
                 hintOff();
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 goCharaLarge.GetComponent<TweenPosition>().Reset();
                 goCharaLarge.GetComponent<TweenPosition>().enabled = true;
                 largefaceChange((int)INT_DNM_FACE.LAUGH, 1, "Sakaki");
@@ -435,14 +435,14 @@ public class View4 : ViewObj4
                 break;
                 
             case "stage04_serif17":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 largefaceChange((int)INT_DNM_FACE.LAUGH, 1, "Sakaki");
                 uisText.spriteName = "stage04_serif17";
                 gbmTextBase.functionName = "sisterInView7On";
                 break;                  
                
             case "stage04_serif20":
-                ((BoxCollider)bcTextBase).enabled = false;
+                bcTextBase.enabled = false;
                 faceChange((int)INT_DNM_FACE.SMILE, 1, "Suzu");
                 uisText.spriteName = "stage04_serif20";
                 goFooterBtnLeft.SetActive(true);
@@ -450,7 +450,7 @@ public class View4 : ViewObj4
                 break;                  
                                   
             case "stage04_serif25":
-                ((BoxCollider)bcTextBase).enabled = true;
+                bcTextBase.enabled = true;
                 charTextReset();
                 hintOff();
                 largefaceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
@@ -476,11 +476,11 @@ public class View4 : ViewObj4
 
         goSisterInView7.SetActive(true);
 
-        ((BoxCollider)bcFooterSuzu).enabled = true;
+        bcFooterSuzu.enabled = true;
 
         bSisterEventCompFlg = true;
 
-        ((BoxCollider)goIconMatch.GetComponent<BoxCollider>()).enabled = true;
+        goIconMatch.GetComponent<BoxCollider>().enabled = true;
 
         gbmFooterBtnLeft.functionName = "footerViewChangeClick";
         gbmFooterBtnRight.functionName = "footerViewChangeClick";
@@ -636,15 +636,15 @@ public class View4 : ViewObj4
                 ParentZmItemObj.SetActive(true);
                 goZmItemAube = Instantiate(Resources.Load("Prefabs/ZmItems/Item_ZmAube03"))as GameObject;
                 instantZmItemStateChange(goZmItemAube);
-                ((BoxCollider)goZmItemAube.GetComponent<BoxCollider>()).enabled = true;
+                goZmItemAube.GetComponent<BoxCollider>().enabled = true;
 
                 // コメント ====
-                ((BoxCollider)bcTextBase).enabled = false;
+                bcTextBase.enabled = false;
                 faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                 uisText.spriteName = "stage03_serif11";
                 goFooterBtnLeft.SetActive(false);
                 goFooterBtnRight.SetActive(false);
-                ((BoxCollider)bcFooterSuzu).enabled = false;
+                bcFooterSuzu.enabled = false;
                 break;
         }
     }
@@ -742,7 +742,7 @@ public class View4 : ViewObj4
         } else if (iNawaTouchNo == 5) {
             //悲鳴を上げる
             bIsText = false;
-            ((BoxCollider)bcFooterSuzu).enabled = false;
+            bcFooterSuzu.enabled = false;
             StartCoroutine(WaitForSister());
         } else {
             return;
@@ -766,7 +766,7 @@ public class View4 : ViewObj4
         
         bIsText = false;
         comment( new string[]{ "0", "stage04_serif02" } );
-        ((BoxCollider)goNawa.GetComponent<BoxCollider>()).enabled = false;
+        goNawa.GetComponent<BoxCollider>().enabled = false;
 
         // The scare plays as three lines 1.5 seconds apart. bIsText is cleared before each one so
         // comment will replace the line still showing.
@@ -818,15 +818,15 @@ public class View4 : ViewObj4
                 ParentZmItemObj.SetActive(true);
                 goZmItemAube = Instantiate(Resources.Load("Prefabs/ZmItems/Item_ZmAube04"))as GameObject;
                 instantZmItemStateChange(goZmItemAube);
-                ((BoxCollider)goZmItemAube.GetComponent<BoxCollider>()).enabled = true;
+                goZmItemAube.GetComponent<BoxCollider>().enabled = true;
 
                 // コメント ====
-                ((BoxCollider)bcTextBase).enabled = false;
+                bcTextBase.enabled = false;
                 faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                 uisText.spriteName = "stage04_serif23";
                 goFooterBtnLeft.SetActive(false);
                 goFooterBtnRight.SetActive(false);
-                ((BoxCollider)bcFooterSuzu).enabled = false;
+                bcFooterSuzu.enabled = false;
                 break;
                        
             case "Match":
@@ -836,10 +836,10 @@ public class View4 : ViewObj4
                 ParentZmItemObj.SetActive(true);
                 goZmItemMatch = Instantiate(Resources.Load("Prefabs/ZmItems/Item_ZmMatch"))as GameObject;
                 instantZmItemStateChange(goZmItemMatch);
-                ((BoxCollider)goZmItemMatch.GetComponent<BoxCollider>()).enabled = true;
+                goZmItemMatch.GetComponent<BoxCollider>().enabled = true;
                 
                 // コメント ====
-                ((BoxCollider)bcTextBase).enabled = false;
+                bcTextBase.enabled = false;
                 faceChange((int)INT_DNM_FACE.NORMAL, 1, "Suzu");
                 uisText.spriteName = "stage04_serif10";
                 break;
@@ -851,10 +851,10 @@ public class View4 : ViewObj4
                 ParentZmItemObj.SetActive(true);
                 goZmItemOmikuji = Instantiate(Resources.Load("Prefabs/ZmItems/Item_ZmOmikuji"))as GameObject;
                 instantZmItemStateChange(goZmItemOmikuji);
-                ((BoxCollider)goZmItemOmikuji.GetComponent<BoxCollider>()).enabled = true;
+                goZmItemOmikuji.GetComponent<BoxCollider>().enabled = true;
                 
                 //= コメント====
-                ((BoxCollider)bcTextBase).enabled = false;
+                bcTextBase.enabled = false;
                 faceChange((int)INT_DNM_FACE.NORMAL, 0, "Suzu");
                 uisTextDefo.spriteName = "def_serif10";
                 gbmFooterBtnLeft.functionName = "zoomDoubleEndClick";
@@ -904,9 +904,9 @@ public class View4 : ViewObj4
         hintOff();
 
         // 発展演出
-        ((BoxCollider)bcFooterSuzu).enabled = false;
+        bcFooterSuzu.enabled = false;
         charTextReset();
-        ((BoxCollider)bcTextBase).enabled = true;
+        bcTextBase.enabled = true;
         goCharaLarge.GetComponent<TweenPosition>().Reset();
         goCharaLarge.GetComponent<TweenPosition>().enabled = true;
         largefaceChange((int)INT_DNM_FACE.SMILE, 1, "Suzu");//立絵登場
@@ -1036,7 +1036,7 @@ public class View4 : ViewObj4
 
                 //姉イベント起こしてないならアイコンのコライダーOFF
                 if (!bSisterEventCompFlg) {
-                    ((BoxCollider)goIconMatch.GetComponent<BoxCollider>()).enabled = false;
+                    goIconMatch.GetComponent<BoxCollider>().enabled = false;
                 }
                 
                 // アイテムゲット演出消す
