@@ -206,9 +206,9 @@ public class View10 : ViewObj10 {
 		if(bItemChoiceSuzuFlg && !bIsText) {
 			// Every object tagged Mato is removed before the dialogue starts, so no target stays
 			// on screen behind the text.
-			GameObject[] arrows = GameObject.FindGameObjectsWithTag("Mato");
-			foreach(GameObject arrow in arrows) {
-				GameObject.Destroy(arrow);
+			GameObject[] matoObjs = GameObject.FindGameObjectsWithTag("Mato");
+			foreach(GameObject matoObj in matoObjs) {
+				GameObject.Destroy(matoObj);
 			}
 
 			goPanel.GetComponent<InputTargetScript>().bActiveFlg = false;
@@ -224,9 +224,9 @@ public class View10 : ViewObj10 {
 	private void arrowTouchStone() {
 		if (bItemChoiceSuzuFlg && bChangeSuzuFlg && !bIsText) {
 			
-			GameObject[] arrows = GameObject.FindGameObjectsWithTag("Mato");
-			foreach(GameObject arrow in arrows) {
-				GameObject.Destroy(arrow);
+			GameObject[] matoObjs = GameObject.FindGameObjectsWithTag("Mato");
+			foreach(GameObject matoObj in matoObjs) {
+				GameObject.Destroy(matoObj);
 			}
 			
 			audio.PlayOneShot(bgmKisimi);
@@ -279,9 +279,9 @@ public class View10 : ViewObj10 {
 	private void arrowTouchSister(int sisterNo) {
 		if (bItemChoiceSuzuFlg && bChangeSuzuFlg && !bIsText) {
 			
-			GameObject[] arrows = GameObject.FindGameObjectsWithTag("Mato");
-			foreach(GameObject arrow in arrows) {
-				GameObject.Destroy(arrow);
+			GameObject[] matoObjs = GameObject.FindGameObjectsWithTag("Mato");
+			foreach(GameObject matoObj in matoObjs) {
+				GameObject.Destroy(matoObj);
 			}
 			
 			goPanel.GetComponent<InputTargetScript>().bActiveFlg = false;

@@ -773,19 +773,19 @@ public class View3 : ViewObj3 {
 		
 		//SEの変更
 		baseZoomEndItemGet();
-		int nViewNumber;
+		int nItemNo;
 		
-		// The tablet uses view 0 and its own sound; other items take their view number from
+		// The tablet uses slot 0 and its own sound; other items take their slot number from
 		// itemGetNo for icon placement.
 		if( itemType == "Ema" ){
 			
 			audio.PlayOneShot(bgmEma);
-			nViewNumber = 0;
+			nItemNo = 0;
 			
 		} else {
 			
 			audio.PlayOneShot(bgmItem);
-			nViewNumber = itemGetNo();
+			nItemNo = itemGetNo();
 		
 		}
 
@@ -825,10 +825,10 @@ public class View3 : ViewObj3 {
 				gbmIconDaikichi = goIconDaikichi.GetComponent<GameButtonManager>();
 				
 				//アイコンのポジションチェンジ
-				itemIconPosition(goIconDaikichi, nViewNumber);
+				itemIconPosition(goIconDaikichi, nItemNo);
 				
 				//ゾーム画面で使うコンポーネントを変更する
-				itemIconGbmChange(gbmIconDaikichi, nViewNumber, itemType, "itemChoiceOn");
+				itemIconGbmChange(gbmIconDaikichi, nItemNo, itemType, "itemChoiceOn");
 				
 				//生成したアイテムの削除
 				Destroy(goZmItemDaikichi);
@@ -852,10 +852,10 @@ public class View3 : ViewObj3 {
 				gbmIconOmikuji = goIconOmikuji.GetComponent<GameButtonManager>();
 				
 				//アイコンのポジションチェンジ
-				itemIconPosition(goIconOmikuji, nViewNumber);
+				itemIconPosition(goIconOmikuji, nItemNo);
 				
 				//ゾーム画面で使うコンポーネントを変更する
-				itemIconGbmChange(gbmIconOmikuji, nViewNumber, itemType, "itemChoiceOn");
+				itemIconGbmChange(gbmIconOmikuji, nItemNo, itemType, "itemChoiceOn");
 				
 				//カメラを開く前のゾーム画面の表示
 				goZmBg2.SetActive(false);

@@ -985,14 +985,14 @@ public class View4 : ViewObj4
 
         // Ema items take slot 0 and every other item takes the next slot from itemGetNo. The slot
         // sets both the icon position and its button data.
-        int iAngel = 0;
+        int iItemNo = 0;
 
         if (itemType == "Ema") {//絵馬のSE
             audio.PlayOneShot(bgmEma);
-            iAngel = 0;
+            iItemNo = 0;
         } else {//通常のSE
             audio.PlayOneShot(bgmItem);
-            iAngel = itemGetNo();
+            iItemNo = itemGetNo();
         }     
 
         switch (itemType) {
@@ -1007,8 +1007,8 @@ public class View4 : ViewObj4
                 gbmIconOmikuji = goIconOmikuji.GetComponent<GameButtonManager>();
 
                 //アイテムアイコン配置
-                itemIconPosition(goIconOmikuji, iAngel);
-                itemIconGbmChange(gbmIconOmikuji, iAngel, itemType, "itemChoiceOn");
+                itemIconPosition(goIconOmikuji, iItemNo);
+                itemIconGbmChange(gbmIconOmikuji, iItemNo, itemType, "itemChoiceOn");
                 
                 goZmBg2.SetActive(false);
                 ParentZmItemObj.SetActive(false);
@@ -1031,8 +1031,8 @@ public class View4 : ViewObj4
                 gbmIconMatch = goIconMatch.GetComponent<GameButtonManager>();
 
                 //アイテムアイコン配置
-                itemIconPosition(goIconMatch, iAngel);
-                itemIconGbmChange(gbmIconMatch, iAngel, itemType, "itemChoiceOn");
+                itemIconPosition(goIconMatch, iItemNo);
+                itemIconGbmChange(gbmIconMatch, iItemNo, itemType, "itemChoiceOn");
 
                 //姉イベント起こしてないならアイコンのコライダーOFF
                 if (!bSisterEventCompFlg) {

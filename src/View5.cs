@@ -316,11 +316,11 @@ public class View5 : ViewObj5
 		
 		
 		int iNo 			= 	int.Parse(argumentArr[0]);//これでイチなのかゼロなのかを判断
-		string stAnotherAct	=	argumentArr[1];
+		string stZoomPoint	=	argumentArr[1];
 	
 		// An argument of "0" marks an internal call, for example from Update or itemGet, and plays
 		// no sound.
-		if(stAnotherAct == "Aube" && iNo != 0){
+		if(stZoomPoint == "Aube" && iNo != 0){
 			audio.PlayOneShot(bgmAube);
 		}else if(iNo != 0){
 			audio.PlayOneShot(bgmZoom);
@@ -330,10 +330,10 @@ public class View5 : ViewObj5
 		
 		zmObjAllNoneActive ();
 		
-		baseZoomStartClick (stAnotherAct,iNo);
+		baseZoomStartClick (stZoomPoint,iNo);
 		
 		
-		switch(stAnotherAct){
+		switch(stZoomPoint){
 			case "Aube":
 				// Entering the Aube zoom uses up the katashiro item, so this case must only be
 				// reached after it has been placed.
@@ -539,9 +539,9 @@ public class View5 : ViewObj5
 	private void zoomDoubleStartClick(string[] argumentArr){
 		audio.PlayOneShot(bgmZoom);
 		int iNo 			= 	int.Parse(argumentArr[0]);//これでイチなのかゼロなのかを判断
-		string stAnotherAct	=	argumentArr[1];
+		string stZoomPoint	=	argumentArr[1];
 		
-		switch(stAnotherAct){
+		switch(stZoomPoint){
 		case "Ema":
 			goZmBg2.SetActive(true);
 			
@@ -646,8 +646,8 @@ public class View5 : ViewObj5
 	//2つのズーム先統合Close
 	private void zoomDoubleEndClick(string[] argumentArr){
 		int iNo 			= 	int.Parse(argumentArr[0]);//これでイチなのかゼロなのかを判断
-		string stAnotherAct	=	argumentArr[1];
-		switch(stAnotherAct){
+		string stZoomPoint	=	argumentArr[1];
+		switch(stZoomPoint){
 		case "Omikuji":
 			audio.PlayOneShot(bgmCancel);
 			//Exobj閉じる
@@ -667,17 +667,17 @@ public class View5 : ViewObj5
 
 	private void zoomEndClick(string[] argumentArr){
 		int iNo 			= 	int.Parse(argumentArr[0]);//これでイチなのかゼロなのかを判断
-		string stAnotherAct	=	argumentArr[1];
+		string stZoomPoint	=	argumentArr[1];
 		
 		//ズーム画面閉じる
-		baseZoomEndClick (stAnotherAct,iNo);
+		baseZoomEndClick (stZoomPoint,iNo);
 		
 		zmObjAllNoneActive ();
 		
 		commentCler ();
 		chgItemChoiceBg(false, iNo);
 		
-		switch(stAnotherAct){
+		switch(stZoomPoint){
 		case "Aube":
 			goZmBg2.SetActive(false);
 			Destroy(goZmItemAube);

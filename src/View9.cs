@@ -181,7 +181,7 @@ public class View9 : ViewObj9
     void comment(string[] argumentArr)
     {
         int iCommentType = int.Parse(argumentArr[0]);
-        string strFaceChange = argumentArr[1];
+        string strTextType = argumentArr[1];
 
         //ボタンを消す
         goFooterBtnLeft.SetActive(false);
@@ -196,8 +196,8 @@ public class View9 : ViewObj9
         if (bIsText == false)
         {
             bIsText = true;
-            baseComment(strFaceChange);
-            switch (strFaceChange)
+            baseComment(strTextType);
+            switch (strTextType)
             {
                 
             }
@@ -1151,12 +1151,12 @@ public class View9 : ViewObj9
             return;
         }
 
-        int iuikeTmpNum = int.Parse(argumentArr[0]);
-        string strLRType = argumentArr[1];
+        int iDialNo = int.Parse(argumentArr[0]);
+        string strUpDown = argumentArr[1];
         
-        if (strLRType == "up")
+        if (strUpDown == "up")
         {
-            switch (iuikeTmpNum)
+            switch (iDialNo)
             {
                 case 1: 
                     // A dial wraps to 0 after iLockPanelMaxNum. With a maximum of 9, for example,
