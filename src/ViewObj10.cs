@@ -62,7 +62,7 @@ public class ViewObj10 : GameManager{
 
 	protected bool bSerif40Flg = false;				//最後のイベント開始後の姉妹ヒント文出してる最中フラグ
 
-    protected int iEndGhostTouchComp = 1;			//終了時に幽霊タップフラグをaychcatoで完了にさせる変数
+    protected int iEndGhostTouchComp = 1;			//終了時に幽霊タップフラグを何回で完了にさせる変数
 
 	public AudioClip bgmHonoo;			//試す所、予備
 	public AudioClip bgmIwa;			//石
